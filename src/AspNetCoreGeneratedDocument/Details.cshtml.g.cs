@@ -1,3 +1,4 @@
+[assembly: global::Microsoft.AspNetCore.Razor.Hosting.RazorCompiledItemAttribute(typeof(AspNetCoreGeneratedDocument.Views_TobaccoBlends_Details), @"mvc.1.0.view", @"/Views/TobaccoBlends/Details.cshtml")]
 #pragma warning disable 1591
 
 namespace AspNetCoreGeneratedDocument

@@ -84,7 +84,7 @@ public class HomeController : Controller
         var stream = Response.Body;
         // Async must be true because only the async write methods are called; otherwise XmlWriter
         // throws.
-        using (var xml = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, Async = true }))
+        await using (var xml = XmlWriter.Create(stream, new XmlWriterSettings { Indent = true, Async = true }))
         {
             await xml.WriteStartDocumentAsync();
             await xml.WriteStartElementAsync(null, "urlset", "http://www.sitemaps.org/schemas/sitemap/0.9");

@@ -7,17 +7,24 @@ namespace Razor_MVC_project.Services
 {
     public class EmailSender : IEmailSender
     {
+        private readonly IConfiguration _configuration;
+
+        public EmailSender(IConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+
         /// <summary>
         /// A new SmtpClient is made on every call, and it is not disposed.
         /// </summary>
         public Task SendEmailAsync(string email, string subject, string htmlMessage)
         {
-            var smtpClient = new SmtpClient("smtp.gmail.com")
+            var smtpClient = new SmtpClient(_configuration["Smtp:Host"] ?? "smtp.gmail.com")
             {
-                Port = 587,
+                Port = _configuration.GetValue("Smtp:Port", 587),
                 UseDefaultCredentials = false,
                 Credentials = new NetworkCredential("noreply@mailer.example", "<SMTP_PASSWORD>"),
-                EnableSsl = true,
+                EnableSsl = _configuration.GetValue("Smtp:EnableSsl", true),
             };
 
             var mailMessage = new MailMessage

@@ -1,0 +1,8 @@
+namespace Razor_MVC_project.Models.tobacco;
+
+public class Brand
+{
+    public int Id { get; set; }
+    public string Name { get; set; } = null!;
+    public List<TobaccoBlend> Blends { get; set; } = new();
+}

@@ -1,0 +1,9 @@
+namespace Razor_MVC_project.Models.tobacco;
+
+public class Packaging
+{
+    public int Id { get; set; }
+    public string Name { get; set; } = null!;
+    public List<TobaccoRetailer> TobaccoRetailers { get; set; } = new();
+    public List<TobaccoPackaging> TobaccoPackaging { get; set; } = new();
+}
