@@ -144,11 +144,11 @@ namespace Razor_MVC_project.Controllers
                      cut == null || b.TobaccoBlend.Cut == cut).ToList();
                 }
 
-                return View("DefaultLists", tobaccoList);
+                return View("DefaultLists", new Repositories.utility.FrontEndClasses.PageInformation(tobaccoList, FormInformation));
             }
             else
             {
-                if (tobaccoList.Type == ListType.unordered)
+                if (tobaccoList.Type == ListType.ordered)
                 {
                     tobaccoList.ListTobaccos = tobaccoList.ListTobaccos.OrderBy(tb => tb.Order).ToList();
                     return View("OrderedLists", tobaccoList);
@@ -261,7 +261,7 @@ namespace Razor_MVC_project.Controllers
             }
             else
             {
-                if (tobaccoList.Type == ListType.unordered)
+                if (tobaccoList.Type == ListType.ordered)
                 {
                     tobaccoList.ListTobaccos = tobaccoList.ListTobaccos.OrderBy(tb => tb.Order).ToList();
                     return View("OrderedLists", tobaccoList);
@@ -277,7 +277,7 @@ namespace Razor_MVC_project.Controllers
         public IActionResult Search(string listName, string searchTermName, string searchTermBrand, string searchTermBlender, string[] tobaccoTypes, string[] flavorTypes,
             string[] retailers, string blendTypeSearch, string cut)
         {
-            return RedirectToAction("Lists", new { listName, search = true, searchTermName, searchTermBrand, searchTermBlender, tobaccoTypes, flavorTypes, retailers, blendTypeSearch, cut });
+            return RedirectToAction("Lists", new { id = listName, search = true, searchTermName, searchTermBrand, searchTermBlender, tobaccoTypes, flavorTypes, retailers, blendTypeSearch, cut });
         }
 
         [HttpPost]
