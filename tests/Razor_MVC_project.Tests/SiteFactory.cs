@@ -54,6 +54,28 @@ public class SiteFactory : WebApplicationFactory<Program>
         return await client.PostAsync(url, new FormUrlEncodedContent(fields));
     }
 
+    /// <summary>Creates a list through the site's Create page.</summary>
+    public static Task<HttpResponseMessage> CreateListAsync(HttpClient client, string name, string type, int length, bool privacy = false, string? firstDescriptor = null)
+    {
+        var fields = new Dictionary<string, string>
+        {
+            ["Name"] = name,
+            ["Type"] = type,
+            ["Length"] = length.ToString(),
+            ["Privacy"] = privacy.ToString(),
+            ["Description"] = $"about {name}",
+        };
+        if (firstDescriptor != null)
+        {
+            fields["firstDescriptor"] = firstDescriptor;
+        }
+        return PostFormAsync(client, "/User/Lists/Create", fields);
+    }
+
+    /// <summary>The blend ids that a page links to, in page order.</summary>
+    public static int[] BlendIds(string page) =>
+        Regex.Matches(page, "href=\"/TobaccoBlends/Details/[^\"]*_(\\d+)\"").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+
     protected override void Dispose(bool disposing)
     {
         base.Dispose(disposing);
