@@ -1,0 +1,151 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Microsoft.Extensions.DependencyInjection;
+using Razor_MVC_project.Data;
+
+namespace Razor_MVC_project.Tests;
+
+public class ListTests : IClassFixture<SiteFactory>
+{
+    private readonly SiteFactory _site;
+
+    public ListTests(SiteFactory site)
+    {
+        _site = site;
+    }
+
+    private async Task<HttpClient> NewUserAsync(string name)
+    {
+        await _site.CreateUserAsync(name);
+        return await _site.SignedInClientAsync(name);
+    }
+
+    private static FormUrlEncodedContent Form(params (string, string)[] fields) =>
+        new(fields.Select(f => KeyValuePair.Create(f.Item1, f.Item2)));
+
+    private static async Task<int> ListIdAsync(HttpClient client, string url) =>
+        int.Parse(Regex.Match(await client.GetStringAsync(url), "ListId: (\\d+)").Groups[1].Value);
+
+    [Fact]
+    public async Task CreateListIsCheckedShownAndDeleted()
+    {
+        var client = await NewUserAsync("creator");
+        var created = await SiteFactory.CreateListAsync(client, "Evening smokes", "unordered", 5);
+        Assert.Equal("/User", created.Headers.Location?.OriginalString);
+        Assert.Contains("href=\"/User/Lists/Evening%20smokes\"", await client.GetStringAsync("/User"));
+
+        var tooShort = await (await SiteFactory.CreateListAsync(client, "Short", "unordered", 2)).Content.ReadAsStringAsync();
+        Assert.Contains("list needs to be between 3 and 10 in length", tooShort);
+        var repeated = await (await SiteFactory.CreateListAsync(client, "Evening smokes", "unordered", 5)).Content.ReadAsStringAsync();
+        Assert.Contains("Name must be unique", repeated);
+        for (var i = 1; i <= 4; i++)
+        {
+            await SiteFactory.CreateListAsync(client, $"List {i}", "unordered", 3);
+        }
+        var eighth = await (await SiteFactory.CreateListAsync(client, "One too many", "unordered", 3)).Content.ReadAsStringAsync();
+        Assert.Contains("You are only allowed 7 lists", eighth);
+
+        Assert.Equal(HttpStatusCode.BadRequest, (await client.PostAsync("/User/DeleteList", Form(("ListName", "Want")))).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/User/DeleteList", Form(("ListName", "Evening smokes")))).StatusCode);
+        var lists = await client.GetStringAsync("/User");
+        Assert.DoesNotContain("Evening smokes", lists);
+        Assert.Contains("href=\"/User/Lists/Want\"", lists);
+    }
+
+    [Fact]
+    public async Task OwnWantListSearchKeepsMatchingBlends()
+    {
+        var client = await NewUserAsync("searcher");
+        foreach (var id in new[] { "1", "2", "4" })
+        {
+            await client.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", id), ("listName", "Want")));
+        }
+        var search = await client.PostAsync("/User/Lists/Search", Form(("listName", "Want"), ("tobaccoTypes", "+virginia"), ("tobaccoTypes", "-latakia")));
+        Assert.Equal(HttpStatusCode.Redirect, search.StatusCode);
+        var page = await client.GetStringAsync(search.Headers.Location);
+        Assert.Equal(new[] { 1, 4 }, SiteFactory.BlendIds(page));
+        Assert.Contains("value=\"-latakia\" style=\"accent-color: red\" checked", page);
+    }
+
+    [Fact]
+    public async Task OrderedListKeepsItsOrderThroughReorderAndRemove()
+    {
+        var client = await NewUserAsync("orderer");
+        await SiteFactory.CreateListAsync(client, "Ranking", "ordered", 5);
+        await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "3"), ("tobaccoIds", "1"), ("tobaccoIds", "8"), ("listName", "Ranking")));
+        var page = await client.GetStringAsync("/User/Lists/Ranking");
+        Assert.Equal(new[] { 3, 1, 8 }, SiteFactory.BlendIds(page));
+        var items = Regex.Matches(page, "data-id=\"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
+
+        var reorder = await client.PostAsync("/User/ReorderItems", Form(
+            ("newOrderProperties[0].Id", items[2]), ("newOrderProperties[0].Order", "1"),
+            ("newOrderProperties[1].Id", items[0]), ("newOrderProperties[1].Order", "2"),
+            ("newOrderProperties[2].Id", items[1]), ("newOrderProperties[2].Order", "3")));
+        Assert.Equal(HttpStatusCode.OK, reorder.StatusCode);
+        Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
+
+        await client.PostAsync("/User/RemoveItems", Form(("ListName", "Ranking"), ("removedItems", items[2])));
+        await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "6"), ("listName", "Ranking")));
+        Assert.Equal(new[] { 3, 1, 6 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
+        using var scope = _site.Services.CreateScope();
+        var orders = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().ListTobaccos
+            .Where(item => item.List.Name == "Ranking").OrderBy(item => item.Order).Select(item => item.Order).ToArray();
+        Assert.Equal(new int?[] { 1, 2, 3 }, orders);
+    }
+
+    [Fact]
+    public async Task OtherUsersListCountsLikesAndDislikes()
+    {
+        var owner = await NewUserAsync("owner");
+        await SiteFactory.CreateListAsync(owner, "Shared", "unordered", 5);
+        await owner.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "2"), ("listName", "Shared")));
+        var visitor = await NewUserAsync("visitor");
+        const string url = "/user/accounts/owner@test.example/lists/Shared";
+        var listId = (await ListIdAsync(visitor, url)).ToString();
+
+        async Task<string> Post(string action) => await (await visitor.PostAsync($"/User/{action}", Form(("ListId", listId)))).Content.ReadAsStringAsync();
+        Assert.Equal("liked", await Post("LikeList"));
+        Assert.Contains("1 likes, 0 dislikes", await visitor.GetStringAsync(url));
+        Assert.Equal("unliked", await Post("LikeList"));
+        Assert.Equal("disliked", await Post("DislikeList"));
+        Assert.Equal("so now you like it?", await Post("LikeList"));
+        Assert.Equal("so now you dislike it?", await Post("DislikeList"));
+        Assert.Contains("0 likes, 1 dislikes", await visitor.GetStringAsync(url));
+    }
+
+    [Fact]
+    public async Task OtherUsersWantListIsSearchable()
+    {
+        var owner = await NewUserAsync("wantowner");
+        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "4"), ("listName", "Want")));
+        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "7"), ("listName", "Want")));
+        var visitor = _site.Client();
+        var search = await visitor.PostAsync("/user/accounts/wantowner@test.example/lists/Want/Search", Form(("flavorTypes", "+cherry")));
+        var page = await visitor.GetStringAsync(search.Headers.Location);
+        Assert.Equal(new[] { 4 }, SiteFactory.BlendIds(page));
+        Assert.Contains("action=\"/user/accounts/wantowner%40test.example/lists/Want/Search\"", page);
+    }
+
+    [Fact]
+    public async Task PublicListsLeaveOutDefaultPrivateEmptyAndOwnLists()
+    {
+        var sharer = await NewUserAsync("sharer");
+        await sharer.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "1"), ("listName", "Want")));
+        await SiteFactory.CreateListAsync(sharer, "Public flakes", "unordered", 5, firstDescriptor: "1");
+        await SiteFactory.CreateListAsync(sharer, "Secret", "unordered", 5, privacy: true);
+        await SiteFactory.CreateListAsync(sharer, "Empty", "unordered", 5);
+        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "1"), ("listName", "Public flakes")));
+        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "1"), ("listName", "Secret")));
+
+        string[] Names(string page) => Regex.Matches(page, "accounts/sharer%40test.example/lists/[^\"]+\">([^<]+)</a>").Select(m => m.Groups[1].Value).ToArray();
+        var visitor = _site.Client();
+        Assert.Equal(new[] { "Public flakes" }, Names(await visitor.GetStringAsync("/TobaccoLists")));
+        Assert.Empty(Names(await sharer.GetStringAsync("/TobaccoLists")));
+
+        Assert.Equal(new[] { "Public flakes" }, Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listName=flakes&userName=sharer&listDescriptor=1")));
+        Assert.Empty(Names(await visitor.GetStringAsync("/TobaccoLists?search=true&userName=nobody")));
+        Assert.Empty(Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listDescriptor=2")));
+        var search = await visitor.PostAsync("/TobaccoLists/Search", Form(("listName", "Public")));
+        Assert.Equal("/TobaccoLists?search=True&listName=Public", search.Headers.Location?.OriginalString);
+    }
+}
