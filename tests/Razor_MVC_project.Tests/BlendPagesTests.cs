@@ -13,7 +13,7 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
 
     private async Task<int[]> SearchAsync(HttpClient client, params (string, string)[] fields)
     {
-        var response = await client.PostAsync("/TobaccoBlends/Search", Form(fields));
+        var response = await client.PostAsync("/TobaccoBlends/Search", SiteFactory.Form(fields));
         Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
         return SiteFactory.BlendIds(await client.GetStringAsync(response.Headers.Location));
     }
@@ -55,14 +55,14 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task AddToWantOnceAndOnlySignedIn()
     {
-        var anonymous = await _site.Client().PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "2"), ("listName", "Want")));
+        var anonymous = await _site.Client().PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "2"), ("listName", "Want")));
         Assert.Equal(HttpStatusCode.Unauthorized, anonymous.StatusCode);
 
         await _site.CreateUserAsync("wanter");
         var client = await _site.SignedInClientAsync("wanter");
-        var added = await client.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "2"), ("listName", "Want")));
+        var added = await client.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "2"), ("listName", "Want")));
         Assert.Equal("added", await added.Content.ReadAsStringAsync());
-        var again = await client.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "2"), ("listName", "Want")));
+        var again = await client.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "2"), ("listName", "Want")));
         Assert.Equal(HttpStatusCode.BadRequest, again.StatusCode);
         Assert.Equal("Contains tobacco already", await again.Content.ReadAsStringAsync());
         Assert.Contains("btn-danger\" name=\"2\" value=\"Want\"", await client.GetStringAsync("/TobaccoBlends"));
@@ -76,14 +76,11 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
         var client = await _site.SignedInClientAsync("collector");
         await SiteFactory.CreateListAsync(client, "Pocket", "unordered", 3);
 
-        var added = await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "1"), ("tobaccoIds", "4"), ("listName", "Pocket")));
+        var added = await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "1"), ("tobaccoIds", "4"), ("listName", "Pocket")));
         Assert.Equal("added", await added.Content.ReadAsStringAsync());
-        var full = await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "2"), ("tobaccoIds", "3"), ("listName", "Pocket")));
+        var full = await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "2"), ("tobaccoIds", "3"), ("listName", "Pocket")));
         Assert.Equal(HttpStatusCode.BadRequest, full.StatusCode);
         Assert.Equal("List does not have room", await full.Content.ReadAsStringAsync());
         Assert.Equal(new[] { 1, 4 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Pocket")));
     }
-
-    private static FormUrlEncodedContent Form(params (string, string)[] fields) =>
-        new(fields.Select(f => KeyValuePair.Create(f.Item1, f.Item2)));
 }

@@ -20,9 +20,6 @@ public class ListTests : IClassFixture<SiteFactory>
         return await _site.SignedInClientAsync(name);
     }
 
-    private static FormUrlEncodedContent Form(params (string, string)[] fields) =>
-        new(fields.Select(f => KeyValuePair.Create(f.Item1, f.Item2)));
-
     private static async Task<int> ListIdAsync(HttpClient client, string url) =>
         int.Parse(Regex.Match(await client.GetStringAsync(url), "ListId: (\\d+)").Groups[1].Value);
 
@@ -45,8 +42,8 @@ public class ListTests : IClassFixture<SiteFactory>
         var eighth = await (await SiteFactory.CreateListAsync(client, "One too many", "unordered", 3)).Content.ReadAsStringAsync();
         Assert.Contains("You are only allowed 7 lists", eighth);
 
-        Assert.Equal(HttpStatusCode.BadRequest, (await client.PostAsync("/User/DeleteList", Form(("ListName", "Want")))).StatusCode);
-        Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/User/DeleteList", Form(("ListName", "Evening smokes")))).StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, (await client.PostAsync("/User/DeleteList", SiteFactory.Form(("ListName", "Want")))).StatusCode);
+        Assert.Equal(HttpStatusCode.OK, (await client.PostAsync("/User/DeleteList", SiteFactory.Form(("ListName", "Evening smokes")))).StatusCode);
         var lists = await client.GetStringAsync("/User");
         Assert.DoesNotContain("Evening smokes", lists);
         Assert.Contains("href=\"/User/Lists/Want\"", lists);
@@ -58,9 +55,9 @@ public class ListTests : IClassFixture<SiteFactory>
         var client = await NewUserAsync("searcher");
         foreach (var id in new[] { "1", "2", "4" })
         {
-            await client.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", id), ("listName", "Want")));
+            await client.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", id), ("listName", "Want")));
         }
-        var search = await client.PostAsync("/User/Lists/Search", Form(("listName", "Want"), ("tobaccoTypes", "+virginia"), ("tobaccoTypes", "-latakia")));
+        var search = await client.PostAsync("/User/Lists/Search", SiteFactory.Form(("listName", "Want"), ("tobaccoTypes", "+virginia"), ("tobaccoTypes", "-latakia")));
         Assert.Equal(HttpStatusCode.Redirect, search.StatusCode);
         var page = await client.GetStringAsync(search.Headers.Location);
         Assert.Equal(new[] { 1, 4 }, SiteFactory.BlendIds(page));
@@ -72,20 +69,20 @@ public class ListTests : IClassFixture<SiteFactory>
     {
         var client = await NewUserAsync("orderer");
         await SiteFactory.CreateListAsync(client, "Ranking", "ordered", 5);
-        await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "3"), ("tobaccoIds", "1"), ("tobaccoIds", "8"), ("listName", "Ranking")));
+        await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "3"), ("tobaccoIds", "1"), ("tobaccoIds", "8"), ("listName", "Ranking")));
         var page = await client.GetStringAsync("/User/Lists/Ranking");
         Assert.Equal(new[] { 3, 1, 8 }, SiteFactory.BlendIds(page));
         var items = Regex.Matches(page, "data-id=\"(\\d+)\"").Select(m => m.Groups[1].Value).ToArray();
 
-        var reorder = await client.PostAsync("/User/ReorderItems", Form(
+        var reorder = await client.PostAsync("/User/ReorderItems", SiteFactory.Form(
             ("newOrderProperties[0].Id", items[2]), ("newOrderProperties[0].Order", "1"),
             ("newOrderProperties[1].Id", items[0]), ("newOrderProperties[1].Order", "2"),
             ("newOrderProperties[2].Id", items[1]), ("newOrderProperties[2].Order", "3")));
         Assert.Equal(HttpStatusCode.OK, reorder.StatusCode);
         Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
 
-        await client.PostAsync("/User/RemoveItems", Form(("ListName", "Ranking"), ("removedItems", items[2])));
-        await client.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "6"), ("listName", "Ranking")));
+        await client.PostAsync("/User/RemoveItems", SiteFactory.Form(("ListName", "Ranking"), ("removedItems", items[2])));
+        await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "6"), ("listName", "Ranking")));
         Assert.Equal(new[] { 3, 1, 6 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
         using var scope = _site.Services.CreateScope();
         var orders = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>().ListTobaccos
@@ -98,12 +95,12 @@ public class ListTests : IClassFixture<SiteFactory>
     {
         var owner = await NewUserAsync("owner");
         await SiteFactory.CreateListAsync(owner, "Shared", "unordered", 5);
-        await owner.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "2"), ("listName", "Shared")));
+        await owner.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "2"), ("listName", "Shared")));
         var visitor = await NewUserAsync("visitor");
         const string url = "/user/accounts/owner@test.example/lists/Shared";
         var listId = (await ListIdAsync(visitor, url)).ToString();
 
-        async Task<string> Post(string action) => await (await visitor.PostAsync($"/User/{action}", Form(("ListId", listId)))).Content.ReadAsStringAsync();
+        async Task<string> Post(string action) => await (await visitor.PostAsync($"/User/{action}", SiteFactory.Form(("ListId", listId)))).Content.ReadAsStringAsync();
         Assert.Equal("liked", await Post("LikeList"));
         Assert.Contains("1 likes, 0 dislikes", await visitor.GetStringAsync(url));
         Assert.Equal("unliked", await Post("LikeList"));
@@ -117,10 +114,10 @@ public class ListTests : IClassFixture<SiteFactory>
     public async Task OtherUsersWantListIsSearchable()
     {
         var owner = await NewUserAsync("wantowner");
-        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "4"), ("listName", "Want")));
-        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "7"), ("listName", "Want")));
+        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "4"), ("listName", "Want")));
+        await owner.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "7"), ("listName", "Want")));
         var visitor = _site.Client();
-        var search = await visitor.PostAsync("/user/accounts/wantowner@test.example/lists/Want/Search", Form(("flavorTypes", "+cherry")));
+        var search = await visitor.PostAsync("/user/accounts/wantowner@test.example/lists/Want/Search", SiteFactory.Form(("flavorTypes", "+cherry")));
         var page = await visitor.GetStringAsync(search.Headers.Location);
         Assert.Equal(new[] { 4 }, SiteFactory.BlendIds(page));
         Assert.Contains("action=\"/user/accounts/wantowner%40test.example/lists/Want/Search\"", page);
@@ -130,12 +127,12 @@ public class ListTests : IClassFixture<SiteFactory>
     public async Task PublicListsLeaveOutDefaultPrivateEmptyAndOwnLists()
     {
         var sharer = await NewUserAsync("sharer");
-        await sharer.PostAsync("/TobaccoBlends/AddToDefaultList", Form(("tobaccoId", "1"), ("listName", "Want")));
+        await sharer.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "1"), ("listName", "Want")));
         await SiteFactory.CreateListAsync(sharer, "Public flakes", "unordered", 5, firstDescriptor: "1");
         await SiteFactory.CreateListAsync(sharer, "Secret", "unordered", 5, privacy: true);
         await SiteFactory.CreateListAsync(sharer, "Empty", "unordered", 5);
-        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "1"), ("listName", "Public flakes")));
-        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", Form(("tobaccoIds", "1"), ("listName", "Secret")));
+        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "1"), ("listName", "Public flakes")));
+        await sharer.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "1"), ("listName", "Secret")));
 
         string[] Names(string page) => Regex.Matches(page, "accounts/sharer%40test.example/lists/[^\"]+\">([^<]+)</a>").Select(m => m.Groups[1].Value).ToArray();
         var visitor = _site.Client();
@@ -145,7 +142,7 @@ public class ListTests : IClassFixture<SiteFactory>
         Assert.Equal(new[] { "Public flakes" }, Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listName=flakes&userName=sharer&listDescriptor=1")));
         Assert.Empty(Names(await visitor.GetStringAsync("/TobaccoLists?search=true&userName=nobody")));
         Assert.Empty(Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listDescriptor=2")));
-        var search = await visitor.PostAsync("/TobaccoLists/Search", Form(("listName", "Public")));
+        var search = await visitor.PostAsync("/TobaccoLists/Search", SiteFactory.Form(("listName", "Public")));
         Assert.Equal("/TobaccoLists?search=True&listName=Public", search.Headers.Location?.OriginalString);
     }
 }

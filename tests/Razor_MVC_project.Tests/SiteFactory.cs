@@ -72,6 +72,9 @@ public class SiteFactory : WebApplicationFactory<Program>
         return PostFormAsync(client, "/User/Lists/Create", fields);
     }
 
+    public static FormUrlEncodedContent Form(params (string, string)[] fields) =>
+        new(fields.Select(f => KeyValuePair.Create(f.Item1, f.Item2)));
+
     /// <summary>The blend ids that a page links to, in page order.</summary>
     public static int[] BlendIds(string page) =>
         Regex.Matches(page, "href=\"/TobaccoBlends/Details/[^\"]*_(\\d+)\"").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
