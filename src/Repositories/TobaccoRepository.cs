@@ -62,29 +62,13 @@ namespace Razor_MVC_project.Repositories
             {
                 tobaccos = tobaccos.Where(t => t.Manufacturer.Name == query.ManufacturerName);
             }
-            foreach (var type in query.TobaccoTypes ?? Array.Empty<string>())
+            foreach (var (name, include) in Prefixed(query.TobaccoTypes))
             {
-                string name = type.Substring(1);
-                if (type[0] == '+')
-                {
-                    tobaccos = tobaccos.Where(t => t.TobaccoBlendCompositions.Any(c => c.TobaccoVariety.Name == name));
-                }
-                else if (type[0] == '-')
-                {
-                    tobaccos = tobaccos.Where(t => !t.TobaccoBlendCompositions.Any(c => c.TobaccoVariety.Name == name));
-                }
+                tobaccos = tobaccos.Where(t => t.TobaccoBlendCompositions.Any(c => c.TobaccoVariety.Name == name) == include);
             }
-            foreach (var flavor in query.FlavorTypes ?? Array.Empty<string>())
+            foreach (var (name, include) in Prefixed(query.FlavorTypes))
             {
-                string name = flavor.Substring(1);
-                if (flavor[0] == '+')
-                {
-                    tobaccos = tobaccos.Where(t => t.TobaccoAddedFlavors.Any(f => f.AddedFlavor.Name == name));
-                }
-                else if (flavor[0] == '-')
-                {
-                    tobaccos = tobaccos.Where(t => !t.TobaccoAddedFlavors.Any(f => f.AddedFlavor.Name == name));
-                }
+                tobaccos = tobaccos.Where(t => t.TobaccoAddedFlavors.Any(f => f.AddedFlavor.Name == name) == include);
             }
             foreach (var retailer in query.Retailers ?? Array.Empty<string>())
             {
@@ -96,6 +80,20 @@ namespace Razor_MVC_project.Repositories
             }
 
             return tobaccos.OrderBy(t => t.Id).Skip(query.Offset).Take(PageSize).ToList();
+        }
+
+        /// <summary>
+        /// Splits "+X" and "-X" choices into X and whether blends must have it; other values are skipped.
+        /// </summary>
+        private static IEnumerable<(string Name, bool Include)> Prefixed(string[]? choices)
+        {
+            foreach (var choice in choices ?? Array.Empty<string>())
+            {
+                if (choice[0] == '+' || choice[0] == '-')
+                {
+                    yield return (choice.Substring(1), choice[0] == '+');
+                }
+            }
         }
 
         public IEnumerable<TobaccoBlend> GetSpecificTobaccos(string collectionName, string brandName)
