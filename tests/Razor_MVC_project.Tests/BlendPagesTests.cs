@@ -46,7 +46,6 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task TickedBlendsStayOnTop()
     {
-        await _site.CreateUserAsync("ticker");
         var client = await _site.SignedInClientAsync("ticker");
         var ids = await SearchAsync(client, ("customListItems", "7"), ("searchTermName", "Harbour"));
         Assert.Equal(new[] { 7, 1, 2 }, ids);
@@ -58,7 +57,6 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
         var anonymous = await _site.Client().PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "2"), ("listName", "Want")));
         Assert.Equal(HttpStatusCode.Unauthorized, anonymous.StatusCode);
 
-        await _site.CreateUserAsync("wanter");
         var client = await _site.SignedInClientAsync("wanter");
         var added = await client.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "2"), ("listName", "Want")));
         Assert.Equal("added", await added.Content.ReadAsStringAsync());
@@ -72,7 +70,6 @@ public class BlendPagesTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task AddTickedBlendsToOwnListWithinItsRoom()
     {
-        await _site.CreateUserAsync("collector");
         var client = await _site.SignedInClientAsync("collector");
         await SiteFactory.CreateListAsync(client, "Pocket", "unordered", 3);
 

@@ -14,19 +14,13 @@ public class ListTests : IClassFixture<SiteFactory>
         _site = site;
     }
 
-    private async Task<HttpClient> NewUserAsync(string name)
-    {
-        await _site.CreateUserAsync(name);
-        return await _site.SignedInClientAsync(name);
-    }
-
     private static async Task<int> ListIdAsync(HttpClient client, string url) =>
         int.Parse(Regex.Match(await client.GetStringAsync(url), "ListId: (\\d+)").Groups[1].Value);
 
     [Fact]
     public async Task CreateListIsCheckedShownAndDeleted()
     {
-        var client = await NewUserAsync("creator");
+        var client = await _site.SignedInClientAsync("creator");
         var created = await SiteFactory.CreateListAsync(client, "Evening smokes", "unordered", 5);
         Assert.Equal("/User", created.Headers.Location?.OriginalString);
         Assert.Contains("href=\"/User/Lists/Evening%20smokes\"", await client.GetStringAsync("/User"));
@@ -52,7 +46,7 @@ public class ListTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task OwnWantListSearchKeepsMatchingBlends()
     {
-        var client = await NewUserAsync("searcher");
+        var client = await _site.SignedInClientAsync("searcher");
         foreach (var id in new[] { "1", "2", "4" })
         {
             await client.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", id), ("listName", "Want")));
@@ -67,7 +61,7 @@ public class ListTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task OrderedListKeepsItsOrderThroughReorderAndRemove()
     {
-        var client = await NewUserAsync("orderer");
+        var client = await _site.SignedInClientAsync("orderer");
         await SiteFactory.CreateListAsync(client, "Ranking", "ordered", 5);
         await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "3"), ("tobaccoIds", "1"), ("tobaccoIds", "8"), ("listName", "Ranking")));
         var page = await client.GetStringAsync("/User/Lists/Ranking");
@@ -93,10 +87,10 @@ public class ListTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task OtherUsersListCountsLikesAndDislikes()
     {
-        var owner = await NewUserAsync("owner");
+        var owner = await _site.SignedInClientAsync("owner");
         await SiteFactory.CreateListAsync(owner, "Shared", "unordered", 5);
         await owner.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "2"), ("listName", "Shared")));
-        var visitor = await NewUserAsync("visitor");
+        var visitor = await _site.SignedInClientAsync("visitor");
         const string url = "/user/accounts/owner@test.example/lists/Shared";
         var listId = (await ListIdAsync(visitor, url)).ToString();
 
@@ -113,7 +107,7 @@ public class ListTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task OtherUsersWantListIsSearchable()
     {
-        var owner = await NewUserAsync("wantowner");
+        var owner = await _site.SignedInClientAsync("wantowner");
         await owner.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "4"), ("listName", "Want")));
         await owner.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "7"), ("listName", "Want")));
         var visitor = _site.Client();
@@ -126,7 +120,7 @@ public class ListTests : IClassFixture<SiteFactory>
     [Fact]
     public async Task PublicListsLeaveOutDefaultPrivateEmptyAndOwnLists()
     {
-        var sharer = await NewUserAsync("sharer");
+        var sharer = await _site.SignedInClientAsync("sharer");
         await sharer.PostAsync("/TobaccoBlends/AddToDefaultList", SiteFactory.Form(("tobaccoId", "1"), ("listName", "Want")));
         await SiteFactory.CreateListAsync(sharer, "Public flakes", "unordered", 5, firstDescriptor: "1");
         await SiteFactory.CreateListAsync(sharer, "Secret", "unordered", 5, privacy: true);

@@ -22,20 +22,19 @@ public class SiteFactory : WebApplicationFactory<Program>
 
     public HttpClient Client() => CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false });
 
-    /// <summary>A confirmed account made through the site's user manager, so it has Want and Have.</summary>
-    public async Task<ApplicationUser> CreateUserAsync(string name)
-    {
-        using var scope = Services.CreateScope();
-        var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
-        var user = new ApplicationUser { UserName = $"{name}@test.example", Email = $"{name}@test.example", EmailConfirmed = true };
-        var result = await users.CreateAsync(user, "Passw0rd!");
-        Assert.True(result.Succeeded, string.Join(", ", result.Errors.Select(e => e.Description)));
-        return user;
-    }
-
-    /// <summary>A client signed in through the Identity login page.</summary>
+    /// <summary>
+    /// A new confirmed account, made through the site's user manager so it has Want and Have,
+    /// and a client signed in to it through the Identity login page.
+    /// </summary>
     public async Task<HttpClient> SignedInClientAsync(string name)
     {
+        using (var scope = Services.CreateScope())
+        {
+            var users = scope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+            var user = new ApplicationUser { UserName = $"{name}@test.example", Email = $"{name}@test.example", EmailConfirmed = true };
+            var result = await users.CreateAsync(user, "Passw0rd!");
+            Assert.True(result.Succeeded, string.Join(", ", result.Errors.Select(e => e.Description)));
+        }
         var client = Client();
         var response = await PostFormAsync(client, "/Identity/Account/Login", new()
         {
