@@ -28,14 +28,8 @@ namespace Razor_MVC_project.Controllers
             var user = await _userManager.GetUserAsync(User);
             if (user != null)
             {
-                // The cap of 100 is applied here, before the search filters below, so those
-                // filters narrow these 100 lists rather than all lists. Signed-in visitors never
-                // see their own lists.
-                TobaccoLists = TobaccoLists.Where(t => t.UserId != user.Id).Take(100);
-            }
-            else
-            {
-                TobaccoLists = TobaccoLists.Take(100);
+                // Signed-in visitors never see their own lists.
+                TobaccoLists = TobaccoLists.Where(t => t.UserId != user.Id);
             }
             var descriptorType = _context.Descriptors.Select(descriptor => descriptor.Type).Distinct().ToList();
 
@@ -76,13 +70,14 @@ namespace Razor_MVC_project.Controllers
                     TobaccoLists = TobaccoLists.Where(lists => lists.User.UserName.Contains(userName));
                 }
             }
-            // Suggestions come from every list, including private ones, the built-in ones and the
+            // Suggestions come from every public list, including the built-in ones and the
             // visitor's own.
-            var usernames = _context.TobaccoLists.Include(t => t.User).Select(item => item.User.UserName).Distinct().ToList();
+            var usernames = _context.TobaccoLists.Where(t => t.Privacy == false).Include(t => t.User).Select(item => item.User.UserName).Distinct().ToList();
             ViewBag.Usernames = usernames;
-            var listnames = _context.TobaccoLists.Select(item => item.Name).Distinct().ToList();
+            var listnames = _context.TobaccoLists.Where(t => t.Privacy == false).Select(item => item.Name).Distinct().ToList();
             ViewBag.Listnames = listnames;
-            var tobaccoLists = await TobaccoLists.ToListAsync();
+            // The cap of 100 is applied after the search filters, so they search all lists.
+            var tobaccoLists = await TobaccoLists.Take(100).ToListAsync();
             return View(tobaccoLists);
             
         }

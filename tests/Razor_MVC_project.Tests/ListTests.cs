@@ -2,6 +2,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using Microsoft.Extensions.DependencyInjection;
 using Razor_MVC_project.Data;
+using Razor_MVC_project.Models.list;
 
 namespace Razor_MVC_project.Tests;
 
@@ -74,6 +75,9 @@ public class ListTests : IClassFixture<SiteFactory>
             ("newOrderProperties[2].Id", items[1]), ("newOrderProperties[2].Order", "3")));
         Assert.Equal(HttpStatusCode.OK, reorder.StatusCode);
         Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
+        var intruder = await _site.SignedInClientAsync("intruder");
+        await intruder.PostAsync("/User/ReorderItems", SiteFactory.Form(("newOrderProperties[0].Id", items[2]), ("newOrderProperties[0].Order", "3")));
+        Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
 
         await client.PostAsync("/User/RemoveItems", SiteFactory.Form(("ListName", "Ranking"), ("removedItems", items[2])));
         await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "6"), ("listName", "Ranking")));
@@ -130,7 +134,9 @@ public class ListTests : IClassFixture<SiteFactory>
 
         string[] Names(string page) => Regex.Matches(page, "accounts/sharer%40test.example/lists/[^\"]+\">([^<]+)</a>").Select(m => m.Groups[1].Value).ToArray();
         var visitor = _site.Client();
-        Assert.Equal(new[] { "Public flakes" }, Names(await visitor.GetStringAsync("/TobaccoLists")));
+        var index = await visitor.GetStringAsync("/TobaccoLists");
+        Assert.Equal(new[] { "Public flakes" }, Names(index));
+        Assert.DoesNotContain("value=\"Secret\"", index);
         Assert.Empty(Names(await sharer.GetStringAsync("/TobaccoLists")));
 
         Assert.Equal(new[] { "Public flakes" }, Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listName=flakes&userName=sharer&listDescriptor=1")));
@@ -138,5 +144,35 @@ public class ListTests : IClassFixture<SiteFactory>
         Assert.Empty(Names(await visitor.GetStringAsync("/TobaccoLists?search=true&listDescriptor=2")));
         var search = await visitor.PostAsync("/TobaccoLists/Search", SiteFactory.Form(("listName", "Public")));
         Assert.Equal("/TobaccoLists?search=True&listName=Public", search.Headers.Location?.OriginalString);
+    }
+}
+
+public class PublicListSearchTests : IClassFixture<SiteFactory>
+{
+    private readonly SiteFactory _site;
+
+    public PublicListSearchTests(SiteFactory site)
+    {
+        _site = site;
+    }
+
+    [Fact]
+    public async Task SearchReachesListsPastTheFirstHundred()
+    {
+        await _site.SignedInClientAsync("bulk");
+        using (var scope = _site.Services.CreateScope())
+        {
+            var db = scope.ServiceProvider.GetRequiredService<ApplicationDbContext>();
+            var bulkId = db.Users.Single(u => u.UserName == "bulk@test.example").Id;
+            for (var i = 0; i < 100; i++)
+            {
+                db.TobaccoLists.Add(new TobaccoList { UserId = bulkId, Name = $"Bulk {i}", Length = 3, ListTobaccos = { new ListTobaccos { TobaccoId = 2 } } });
+            }
+            await db.SaveChangesAsync();
+        }
+        var late = await _site.SignedInClientAsync("late");
+        await SiteFactory.CreateListAsync(late, "Late find", "unordered", 3);
+        await late.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "1"), ("listName", "Late find")));
+        Assert.Contains(">Late find</a>", await _site.Client().GetStringAsync("/TobaccoLists?search=true&listName=Late"));
     }
 }
