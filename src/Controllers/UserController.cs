@@ -460,11 +460,12 @@ namespace Razor_MVC_project.Controllers
         }
         [HttpPost]
         [Authorize]
-        public IActionResult ReorderItems(NewListOrder[] newOrderProperties)
+        public async Task<IActionResult> ReorderItems(NewListOrder[] newOrderProperties)
         {
+            var user = await _userManager.GetUserAsync(User);
             try
             {
-                _tobaccoListRepository.ReOrderList(newOrderProperties);
+                _tobaccoListRepository.ReOrderList(user.Id, newOrderProperties);
                 return Ok();
             }
             catch

@@ -192,13 +192,13 @@ namespace Razor_MVC_project.Repositories
             _context.SaveChanges();
         }
 
-        public void ReOrderList(NewListOrder[] NewOrderProperties)
+        public void ReOrderList(string UserId, NewListOrder[] NewOrderProperties)
         {
             if (NewOrderProperties == null) { return; }
 
             foreach (var order in NewOrderProperties)
             {
-                var listTobacco = _context.ListTobaccos.FirstOrDefault(tb => tb.Id == order.Id);
+                var listTobacco = _context.ListTobaccos.FirstOrDefault(tb => tb.Id == order.Id && tb.List.UserId == UserId);
                 if (listTobacco == null) { return; }
                 listTobacco.Order = order.Order;
             }

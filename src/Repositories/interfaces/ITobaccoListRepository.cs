@@ -12,5 +12,5 @@ public interface ITobaccoListRepository
     Task<TobaccoList?> GetListTobaccoWithUserName(string UserName, string Name);
     void RemoveItems(string UserId, string ListName, int[] Removeditems);
     void DeleteList(string UserId, string ListName);
-    void ReOrderList(NewListOrder[] NewOrderProperties);
+    void ReOrderList(string UserId, NewListOrder[] NewOrderProperties);
 }
