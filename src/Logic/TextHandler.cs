@@ -524,10 +524,10 @@ namespace Razor_MVC_project.Logic
                 {
                     // Resize images
                     double ratioSrc = (double)width / (double)height;
-                    // The longer side is pinned to the box. For 1200x800 into 300x300 the ratio is
-                    // 1.5, giving 300x200; for 800x1200 it gives 200x300. Square sources take the
-                    // else branch.
-                    if (width > height)
+                    // The side that is longer for the box's shape is pinned to it. For 1200x800 into
+                    // 300x300 the ratio is 1.5, giving 300x200; for 800x1200 it gives 200x300. A
+                    // square source into the "small" 148x168 box gives 148x148.
+                    if (ratioSrc > (double)maxWidth / (double)maxHeight)
                     {
                         width = maxWidth;
                         // The cast truncates, so odd ratios can lose up to one pixel, never gain
@@ -537,9 +537,6 @@ namespace Razor_MVC_project.Logic
                     else
                     {
                         height = maxHeight;
-                        // For the "small" box of 148x168 a square 1000x1000 source becomes
-                        // 168x168, wider than 148; ResizeMode.Max then fits it inside 168x168, not
-                        // inside the original 148 width.
                         width = (int)((double)height * ratioSrc);
                     }
                 }
