@@ -15,11 +15,11 @@ namespace Razor_MVC_project.Services
         }
 
         /// <summary>
-        /// A new SmtpClient is made on every call, and it is not disposed.
+        /// A new SmtpClient is made on every call, and it is disposed once the mail is sent.
         /// </summary>
-        public Task SendEmailAsync(string email, string subject, string htmlMessage)
+        public async Task SendEmailAsync(string email, string subject, string htmlMessage)
         {
-            var smtpClient = new SmtpClient(_configuration["Smtp:Host"] ?? "smtp.gmail.com")
+            using var smtpClient = new SmtpClient(_configuration["Smtp:Host"] ?? "smtp.gmail.com")
             {
                 Port = _configuration.GetValue("Smtp:Port", 587),
                 UseDefaultCredentials = false,
@@ -27,7 +27,7 @@ namespace Razor_MVC_project.Services
                 EnableSsl = _configuration.GetValue("Smtp:EnableSsl", true),
             };
 
-            var mailMessage = new MailMessage
+            using var mailMessage = new MailMessage
             {
                 From = new MailAddress("noreply@mailer.example", "mailer"),
                 Subject = subject,
@@ -36,9 +36,8 @@ namespace Razor_MVC_project.Services
             };
 
             mailMessage.To.Add(email);
-            // The task is returned without being awaited, so send failures reach the caller's
-            // await.
-            return smtpClient.SendMailAsync(mailMessage);
+            // Send failures reach the caller's await.
+            await smtpClient.SendMailAsync(mailMessage);
         }
     }
 }
