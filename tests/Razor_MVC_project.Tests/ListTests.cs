@@ -77,7 +77,7 @@ public class ListTests : IClassFixture<SiteFactory>
         Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
         var intruder = await _site.SignedInClientAsync("intruder");
         await intruder.PostAsync("/User/ReorderItems", SiteFactory.Form(("newOrderProperties[0].Id", items[2]), ("newOrderProperties[0].Order", "3")));
-        Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await client.GetStringAsync("/User/Lists/Ranking")));
+        Assert.Equal(new[] { 8, 3, 1 }, SiteFactory.BlendIds(await intruder.GetStringAsync("/user/accounts/orderer@test.example/lists/Ranking")));
 
         await client.PostAsync("/User/RemoveItems", SiteFactory.Form(("ListName", "Ranking"), ("removedItems", items[2])));
         await client.PostAsync("/TobaccoBlends/AddToCustomList", SiteFactory.Form(("tobaccoIds", "6"), ("listName", "Ranking")));
