@@ -175,23 +175,17 @@ namespace Razor_MVC_project.Logic
             // points the browser at the full-size file.
             string alternate = $"background-image: url('/photos/{brandName}/{blendName}/{packagingName}/{blendName}.jpg')";
 
-            string result;
-
-
             if (size == "small")
             {
-                result = await ReturnBackgroundImageLink(imagePath, 148, 168, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(imagePath, 148, 168, alternate);
             }
             else if (size == "medium")
             {
-                result = await ReturnBackgroundImageLink(imagePath, 300, 300, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(imagePath, 300, 300, alternate);
             }
             else
             {
-                result = await ReturnBackgroundImageLink(imagePath, 300, 300, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(imagePath, 300, 300, alternate);
             }
         }
         /// <summary>
@@ -300,22 +294,18 @@ namespace Razor_MVC_project.Logic
             string path = Path.Combine(photosPath, brandName, blendName, packaging, blendName + ".jpg");
 
             string alternate = $"background-image: url('/photos/{brandName}/{blendName}/{packaging}/{blendName}.jpg')";
-            string result;
 
             if (size == "small")
             {
-                result = await ReturnBackgroundImageLink(path, 148, 168, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(path, 148, 168, alternate);
             }
             else if (size == "medium")
             {
-                result = await ReturnBackgroundImageLink(path, 300, 300, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(path, 300, 300, alternate);
             }
             else
             {
-                result = await ReturnBackgroundImageLink(path, 300, 300, alternate);
-                return result;
+                return await ReturnBackgroundImageLink(path, 300, 300, alternate);
             }
         }
 
@@ -454,22 +444,18 @@ namespace Razor_MVC_project.Logic
 
             // Relative web path to the unshrunk file, served only when it is too small to resize.
             string alternate = $"/photos/{brandName}/{blendName}/{packaging}/{blendName}.jpg";
-            string result;
 
             if (size == "medium")
             {
-                result = await ReturnImageLink(path, 300, 300, alternate);
-                return result;
+                return await ReturnImageLink(path, 300, 300, alternate);
             }
             else if(size == "large")
             {
-                result = await ReturnImageLink(path, 600, 600, alternate);
-                return result;
+                return await ReturnImageLink(path, 600, 600, alternate);
             }
             else
             {
-                result = await ReturnImageLink(path, 600, 600, alternate);
-                return result;
+                return await ReturnImageLink(path, 600, 600, alternate);
             }
         }
 
@@ -523,21 +509,21 @@ namespace Razor_MVC_project.Logic
                 if (width > maxWidth || height > maxHeight)
                 {
                     // Resize images
-                    double ratioSrc = (double)width / (double)height;
+                    double ratioSrc = (double)width / height;
                     // The side that is longer for the box's shape is pinned to it. For 1200x800 into
                     // 300x300 the ratio is 1.5, giving 300x200; for 800x1200 it gives 200x300. A
                     // square source into the "small" 148x168 box gives 148x148.
-                    if (ratioSrc > (double)maxWidth / (double)maxHeight)
+                    if (ratioSrc > (double)maxWidth / maxHeight)
                     {
                         width = maxWidth;
                         // The cast truncates, so odd ratios can lose up to one pixel, never gain
                         // one.
-                        height = (int)((double)width / ratioSrc);
+                        height = (int)(width / ratioSrc);
                     }
                     else
                     {
                         height = maxHeight;
-                        width = (int)((double)height * ratioSrc);
+                        width = (int)(height * ratioSrc);
                     }
                 }
 
