@@ -207,7 +207,6 @@ namespace Razor_MVC_project.Controllers
                 var FlavorTypes = tobaccoList.ListTobaccos.SelectMany(t => t.TobaccoBlend.TobaccoAddedFlavors).Select(tb => tb.AddedFlavor.Name).Distinct().ToArray();
 
                 var FormInformation = new Repositories.utility.FrontEndClasses.FormInformation(Tastes, Cuts, Names, Brands, Blenders, TobaccoTypes, FlavorTypes, null);
-                Repositories.utility.FrontEndClasses.PageInformation pageInformation;
                 if (search)
                 {
                     var includedtypestobacco = new List<string>();
@@ -256,8 +255,7 @@ namespace Razor_MVC_project.Controllers
 
 
                 }
-                pageInformation = new Repositories.utility.FrontEndClasses.PageInformation(tobaccoList, FormInformation);
-                return View("DefaultLists", pageInformation);
+                return View("DefaultLists", new Repositories.utility.FrontEndClasses.PageInformation(tobaccoList, FormInformation));
             }
             else
             {
@@ -384,8 +382,7 @@ namespace Razor_MVC_project.Controllers
                 catch (Exception)
                 {
                     numberoferrors += 1;
-                    var errormessage = "Something went wrong";
-                    ModelState.AddModelError("", errormessage);
+                    ModelState.AddModelError("", "Something went wrong");
                 }
 
 
