@@ -291,7 +291,7 @@ namespace Razor_MVC_project.Controllers
         public async Task<IActionResult> CreateList()
         {
             ViewBag.User = await _userManager.GetUserAsync(User);
-            List<SelectListItem> tasteSelectListItems = new List<SelectListItem> {
+            List<SelectListItem> typeSelectListItems = new List<SelectListItem> {
             new SelectListItem()
             {
                 Value = ListType.unordered.ToString(),
@@ -304,7 +304,7 @@ namespace Razor_MVC_project.Controllers
                 Text = ListType.ordered.ToString()
                 }
 };
-            ViewBag.Types = new SelectList(tasteSelectListItems, "Value", "Text");
+            ViewBag.Types = new SelectList(typeSelectListItems, "Value", "Text");
             List<string> Descriptors = _context.Descriptors.Select(descriptor => descriptor.Type).Distinct().ToList();
 
             List<SelectListItem> descriptorTypes = new List<SelectListItem> {
