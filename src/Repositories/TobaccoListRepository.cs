@@ -184,11 +184,11 @@ namespace Razor_MVC_project.Repositories
         }
         public void DeleteList(string UserId, string ListName)
         {
-            var listTobacco = _context.TobaccoLists.Where(t => t.UserId == UserId && t.Name == ListName).FirstOrDefault();
+            var tobaccoList = _context.TobaccoLists.Where(t => t.UserId == UserId && t.Name == ListName).FirstOrDefault();
             
-            if (listTobacco == null) { return; }
+            if (tobaccoList == null) { return; }
 
-            _context.TobaccoLists.Remove(listTobacco);
+            _context.TobaccoLists.Remove(tobaccoList);
             _context.SaveChanges();
         }
 
